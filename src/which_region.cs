@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class which_region : MonoBehaviour {
+
+    public static bool isGdprConsentGiven;
+}

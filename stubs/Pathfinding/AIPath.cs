@@ -1,0 +1,34 @@
+// Stand-in for the A* Pathfinding Project (not the real package): IAstarAI and an AIPath
+// that, while it may move, walks straight at its target.
+using UnityEngine;
+
+namespace Pathfinding
+{
+    public interface IAstarAI
+    {
+        bool canMove { get; set; }
+        bool canSearch { get; set; }
+        Vector3 velocity { get; }
+        float remainingDistance { get; }
+    }
+
+    public class AIPath : MonoBehaviour, IAstarAI
+    {
+        public Transform target;
+        public float maxSpeed = 5;
+        public bool canMove { get; set; } = true;
+        public bool canSearch { get; set; } = true;
+        public Vector3 velocity { get; private set; }
+        public float remainingDistance { get { return target == null ? float.PositiveInfinity : Vector3.Distance(transform.position, target.position); } }
+
+        void Update()
+        {
+            velocity = Vector3.zero;
+            if (!canMove || target == null || remainingDistance == 0) return;
+            Vector3 dir = (target.position - transform.position).normalized;
+            velocity = dir * maxSpeed;
+            float step = System.Math.Min(maxSpeed * Time.deltaTime, remainingDistance);
+            transform.position = transform.position + dir * step;
+        }
+    }
+}
