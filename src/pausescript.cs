@@ -43,7 +43,7 @@ public class pausescript : MonoBehaviour {
 
         if (Application.loadedLevelName.Contains ("harrych2")) {
 
-			if(PlayerPrefs.GetString ("rem_ch2") == " ")
+			if(PlayerPrefs.GetString ("rem_ch2") == "")
 			{
 				PlayerPrefs.SetString ("rem_ch2" , "1");
 				Application.LoadLevel (Application.loadedLevel);
@@ -58,14 +58,14 @@ public class pausescript : MonoBehaviour {
         else if (Application.loadedLevelName.Contains("harrych3"))
         {
 
-			if(PlayerPrefs.GetString ("rem_ch2") == " ")
+			if(PlayerPrefs.GetString ("rem_ch3") == "")
 			{
-				PlayerPrefs.SetString ("rem_ch2" , "1");
+				PlayerPrefs.SetString ("rem_ch3" , "1");
 				Application.LoadLevel (Application.loadedLevel);
 			}
-			else if(PlayerPrefs.GetString ("rem_ch2") == "1")
+			else if(PlayerPrefs.GetString ("rem_ch3") == "1")
 			{
-				PlayerPrefs.SetString ("rem_ch2" , "2");
+				PlayerPrefs.SetString ("rem_ch3" , "2");
 				Application.LoadLevel (Application.loadedLevel);
 			}
         }
@@ -73,14 +73,14 @@ public class pausescript : MonoBehaviour {
 		else if (Application.loadedLevelName.Contains("harrych4"))
 		{
 			
-			if(PlayerPrefs.GetString ("rem_ch2") == " ")
+			if(PlayerPrefs.GetString ("rem_ch4") == "")
 			{
-				PlayerPrefs.SetString ("rem_ch2" , "1");
+				PlayerPrefs.SetString ("rem_ch4" , "1");
 				Application.LoadLevel (Application.loadedLevel);
 			}
-			else if(PlayerPrefs.GetString ("rem_ch2") == "1")
+			else if(PlayerPrefs.GetString ("rem_ch4") == "1")
 			{
-				PlayerPrefs.SetString ("rem_ch2" , "2");
+				PlayerPrefs.SetString ("rem_ch4" , "2");
 				Application.LoadLevel (Application.loadedLevel);
 			}
 		}

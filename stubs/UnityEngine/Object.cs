@@ -142,7 +142,7 @@ namespace UnityEngine
     // The host's part, not a Unity API: the loaded scene, pending invokes, and Frame, which runs one frame.
     public static class Engine
     {
-        internal static List<GameObject> scene = new List<GameObject>();
+        public static List<GameObject> scene = new List<GameObject>();
         internal static List<(MonoBehaviour target, string name, float time)> invokes = new List<(MonoBehaviour, string, float)>();
 
         public static void Frame(float seconds)
