@@ -98,9 +98,10 @@ namespace UnityEngine
             return c;
         }
 
+        // Like Unity, an inactive object gets no messages.
         public void SendMessage(string methodName, object value)
         {
-            foreach (var b in components.OfType<MonoBehaviour>().ToArray()) Engine.Call(b, methodName, value);
+            if (activeInHierarchy) foreach (var b in components.OfType<MonoBehaviour>().ToArray()) Engine.Call(b, methodName, value);
         }
 
         public static GameObject FindGameObjectWithTag(string tag)
