@@ -28,7 +28,7 @@ namespace UnityEngine
             var copy = new GameObject(original.name + "(Clone)") { tag = original.tag, activeSelf = original.activeSelf };
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            foreach (var c in original.components.Skip(1))
+            foreach (var c in original.components.Where(c => !(c is Transform)))
             {
                 var clone = (Component)c.Copy();
                 clone.gameObject = copy;
