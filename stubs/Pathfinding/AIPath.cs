@@ -24,11 +24,13 @@ namespace Pathfinding
         void Update()
         {
             velocity = Vector3.zero;
-            if (!canMove || target == null || remainingDistance == 0) return;
-            Vector3 dir = (target.position - transform.position).normalized;
+            if (!canMove || target == null) return;
+            Vector3 to = target.position - transform.position;
+            float distance = to.magnitude;
+            if (distance == 0) return;
+            Vector3 dir = to * (1 / distance);
             velocity = dir * maxSpeed;
-            float step = System.Math.Min(maxSpeed * Time.deltaTime, remainingDistance);
-            transform.position = transform.position + dir * step;
+            transform.position = transform.position + dir * System.Math.Min(maxSpeed * Time.deltaTime, distance);
         }
     }
 }
