@@ -61,11 +61,14 @@ public class LevelTests : UnityTest
             Assert.Equal(reloaded, !Alive(pause.gameObject));
         }
         Assert.Equal(3, Ads);
-        Application.LoadLevel("harrych3_level_8");
-        var chapter3 = Script<pausescript>();
-        chapter3.next_prank_restart();
-        Assert.False(Alive(chapter3.gameObject));
-        Assert.Equal("1", PlayerPrefs.GetString("rem_ch3"));
+        foreach (var chapter in new[] { "3", "4" })
+        {
+            Application.LoadLevel("harrych" + chapter + "_level_8");
+            var later = Script<pausescript>();
+            later.next_prank_restart();
+            Assert.False(Alive(later.gameObject));
+            Assert.Equal("1", PlayerPrefs.GetString("rem_ch" + chapter));
+        }
     }
 
     [Fact]
