@@ -12,21 +12,21 @@ public class playgmescript : MonoBehaviour {
     public Button level1, level2, level3, level4, level5, level6, level7, level8, level9, level10,level11,level12;
 
 
-    private int rand;
+    private int feed_count;
     public GameObject feedbackpanel;
 
 
     void Start()
     {
-        rand = PlayerPrefs.GetInt("feed_rand");
-         if (rand == 3)
+        feed_count = PlayerPrefs.GetInt("feed_rand");
+         if (feed_count == 3)
         {
             feedbackpanel.SetActive(true);
-            rand = 0;
-            PlayerPrefs.SetInt("feed_rand", rand);
+            feed_count = 0;
+            PlayerPrefs.SetInt("feed_rand", feed_count);
         }
-        rand++;
-        PlayerPrefs.SetInt("feed_rand", rand);
+        feed_count++;
+        PlayerPrefs.SetInt("feed_rand", feed_count);
 
         ChartboostSDK.CBExternal.cacheInterstitial(ChartboostSDK.CBLocation.Default);
     }
@@ -39,9 +39,9 @@ public class playgmescript : MonoBehaviour {
     private void OnEnable()
     {
         Time.timeScale = 1;
-        string levelpassword = PlayerPrefs.GetString("gdpr");
+        string gdpr_consent = PlayerPrefs.GetString("gdpr");
 
-        if (levelpassword == "true")
+        if (gdpr_consent == "true")
         {
             which_region.isGdprConsentGiven = true;
         }
