@@ -332,9 +332,9 @@ public class playgmescript : MonoBehaviour {
     public void Exit()
     {
         ChartboostSDK.CBExternal.showInterstitial(ChartboostSDK.CBLocation.Default);
-        Invoke("m1",1);
+        Invoke("quit",1);
     }
-    void m1()
+    void quit()
     {
         Application.Quit();
     }
