@@ -13,8 +13,8 @@ public class key_trigger : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
             // Only the first object tagged enemy is found and destroyed.
-            GameObject destory = GameObject.FindGameObjectWithTag("enemy");
-            Destroy(destory);
+            GameObject enemy = GameObject.FindGameObjectWithTag("enemy");
+            Destroy(enemy);
             // Contains also matches longer scene names, e.g. harrych2_level_60 would also take the
             // wonpanel2 path.
             if (Application.loadedLevelName.Contains("harrych2_level_6") || Application.loadedLevelName.Contains("harrych3_level_9") || Application.loadedLevelName.Contains("harrych4_level_12"))
