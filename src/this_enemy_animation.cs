@@ -14,13 +14,13 @@ public class this_enemy_animation : MonoBehaviour
     public GameObject attackeffect;
     public GameObject health1, health2,key;
     public float time_attack;
-    float public_time;
+    float attack_interval;
 
     public AudioSource enemysound_attacksource;
     public AudioClip enemy_sound_clip;
 
-    bool onlyonce,onetime;
-    bool healthonce;
+    bool idle_played,chasing;
+    bool dead;
     public int health;
     void Start()
     {
@@ -32,12 +32,12 @@ public class this_enemy_animation : MonoBehaviour
 
         playertransform = GameObject.FindGameObjectWithTag("Player").transform;
 
-        public_time = time_attack;
+        attack_interval = time_attack;
 
-        onlyonce = false;
-        onetime = false;
+        idle_played = false;
+        chasing = false;
 
-        healthonce = false;
+        dead = false;
     }
 
     // Update is called once per frame
@@ -52,10 +52,10 @@ public class this_enemy_animation : MonoBehaviour
 
             anim.Play("die");
             Invoke("end", 10);
-            healthonce = true;
+            dead = true;
         }
 
-        if (!healthonce)
+        if (!dead)
         {
 
             if (health <= 0)
@@ -63,22 +63,22 @@ public class this_enemy_animation : MonoBehaviour
 
                 ai.canMove = false;
                 ai.canSearch = false;
-                onetime = false;
+                chasing = false;
 
                 anim.Play("die");
 
                 GetComponent<CharacterController>().enabled = false;
                 Invoke("end", 10);
-                healthonce = true;
+                dead = true;
             }
 
 
-            if (!onetime && (Vector3.Distance(gameObject.transform.position, playertransform.position) <= 50))
+            if (!chasing && (Vector3.Distance(gameObject.transform.position, playertransform.position) <= 50))
             {
                 ai.canMove = true;
                 ai.canSearch = true;
 
-                onetime = true;
+                chasing = true;
 
             }
 
@@ -147,7 +147,7 @@ public class this_enemy_animation : MonoBehaviour
                 {
 
                     anim.Play("Enemywalk");
-                    onlyonce = false;
+                    idle_played = false;
                 }
 
             }
@@ -159,16 +159,16 @@ public class this_enemy_animation : MonoBehaviour
                 {
 
                     anim.Play("EnemyAttack1");
-                    time_attack = public_time;
+                    time_attack = attack_interval;
                 }
                 else
                 {
-                    if (!onlyonce)
+                    if (!idle_played)
                     {
                         anim.Play("enemy_idle");
-                        onlyonce = true;
+                        idle_played = true;
 
-                        time_attack = public_time;
+                        time_attack = attack_interval;
                         tr.LookAt(playertransform);
                     }
                 }
